@@ -1,0 +1,7 @@
+/// <summary>
+/// Where TsAdsManager places the AdMob banner.
+/// </summary>
+public enum AMPosition {
+	Top,
+	Bottom
+}
