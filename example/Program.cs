@@ -46,16 +46,10 @@ public static class Program
 			Active(string.Join(" ", words.Take(words.Length - 1)))?.SendMessage(words.Last());
 			break;
 		case "enter":
-			GameObject checkpoint = Active(rest);
-			if (checkpoint != null) {
-				Active("police_bus")?.SendMessage("OnTriggerEnter", checkpoint.GetComponent<Collider>());
-			}
+			Deliver(rest, Scenes.Enter);
 			break;
 		case "hit":
-			GameObject obstacle = Active(rest);
-			if (obstacle != null) {
-				Active("police_bus")?.SendMessage("OnCollisionEnter", new Collision(obstacle));
-			}
+			Deliver(rest, Scenes.Hit);
 			break;
 		default:
 			Console.WriteLine("unknown command " + command);
@@ -71,6 +65,14 @@ public static class Program
 			Console.WriteLine("no active object named " + name);
 		}
 		return found;
+	}
+
+	static void Deliver(string name, Action<GameObject> contact)
+	{
+		GameObject found = Active(name);
+		if (found != null && Active("police_bus") != null) {
+			contact(found);
+		}
 	}
 
 	static void Show(string name)

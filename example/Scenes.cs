@@ -11,6 +11,18 @@ public static class Scenes
 		Engine.Register("playscreen", Playscreen);
 	}
 
+	/// <summary>The bus drives into the trigger, as the physics engine would report it.</summary>
+	public static void Enter(GameObject trigger)
+	{
+		GameObject.Find("police_bus").SendMessage("OnTriggerEnter", trigger.GetComponent<Collider>());
+	}
+
+	/// <summary>The bus crashes into the object, as the physics engine would report it.</summary>
+	public static void Hit(GameObject obstacle)
+	{
+		GameObject.Find("police_bus").SendMessage("OnCollisionEnter", new Collision(obstacle));
+	}
+
 	static GameObject Make(string name, float y = 0f)
 	{
 		GameObject made = new GameObject(name);

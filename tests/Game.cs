@@ -37,12 +37,12 @@ static class Game
 
 	public static string Enter()
 	{
-		return Output(() => Bus.SendMessage("OnTriggerEnter", GameObject.Find("intermediate").GetComponent<Collider>()));
+		return Output(() => Scenes.Enter(GameObject.Find("intermediate")));
 	}
 
 	public static string Hit(string name)
 	{
-		return Output(() => Bus.SendMessage("OnCollisionEnter", new Collision(GameObject.Find(name))));
+		return Output(() => Scenes.Hit(GameObject.Find(name)));
 	}
 
 	public static string Output(Action action)

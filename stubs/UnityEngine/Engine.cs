@@ -1,5 +1,5 @@
 // Host side of the engine stand-in: the scenes registered by name, loading one, and stepping frames
-// (Awake on load, Start before the first Update, Update, then coroutines) on the active objects.
+// (coroutines whose wait has passed, Start before the first Update, then Update) on the active objects.
 using System;
 using System.Collections.Generic;
 using System.Linq;
