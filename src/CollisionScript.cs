@@ -348,8 +348,8 @@ public class CollisionScript : MonoBehaviour {
 				}
 			}
 		}
-		// Mid-level scene: when it ends, the controls come back, physics is re-enabled and
-		// int_count moves to the next checkpoint stage.
+		// Mid-level scene: when it ends, int_count moves to the next checkpoint stage and, unless
+		// the bus crashed, the controls come back and physics is re-enabled.
 		if (isAnim2started) 
 		{
 			if (t2 == 0f) {
@@ -369,12 +369,15 @@ public class CollisionScript : MonoBehaviour {
 				// Must happen before the bus can drive again, so the next trigger entry picks the
 				// next stage.
 				int_count++;
-				print ("showing canvas");
+				// A crash during the scene keeps the bus frozen and the controls hidden.
+				if (!game_over) {
+					print ("showing canvas");
 
-				GameObject.Find ("Gas").GetComponent<UnityEngine.UI.Image> ().color = new Color(1f,1f,1f,1f);
-				GameObject.Find ("Brake").GetComponent<UnityEngine.UI.Image> ().color = new Color(1f,1f,1f,1f);
-				GameObject.Find ("Steering Wheel").GetComponent<UnityEngine.UI.Image> ().color = new Color(1f,1f,1f,1f);
-				car.GetComponent<Rigidbody> ().isKinematic = false;
+					GameObject.Find ("Gas").GetComponent<UnityEngine.UI.Image> ().color = new Color(1f,1f,1f,1f);
+					GameObject.Find ("Brake").GetComponent<UnityEngine.UI.Image> ().color = new Color(1f,1f,1f,1f);
+					GameObject.Find ("Steering Wheel").GetComponent<UnityEngine.UI.Image> ().color = new Color(1f,1f,1f,1f);
+					car.GetComponent<Rigidbody> ().isKinematic = false;
+				}
 			}	
 		}
 
