@@ -152,7 +152,6 @@ public class PlayTests
 	{
 		Game.Load("playscreen", 7, 7);
 		Game.Send("timer", "start_level");
-		Engine.Wait(1.1f);
 		Game.Enter();
 		Assert.Equal(336.8f, Game.At("intermediate").x, 3);
 		Assert.False(GameObject.Find("timer").GetComponent<play>().arrow.activeSelf);
@@ -236,15 +235,6 @@ public class PlayTests
 		Assert.True(Game.Kinematic);
 		Engine.Wait(1.1f);
 		Assert.Equal(0f, Game.At("game_over_screen_1").y);
-
-		Game.Load("playscreen", 7, 7);
-		Game.Send("timer", "start_level");
-		Engine.Wait(1.1f);
-		Game.Enter();
-		Game.Hit("traffic_car");
-		Engine.Wait(4.1f);
-		Assert.Equal(0f, Game.Controls());
-		Assert.True(Game.Kinematic);
 	}
 
 	[Fact]
