@@ -33,13 +33,11 @@ public class play : MonoBehaviour {
 		
 		// Alpha 0 hides the driving controls without disabling them. ColorChange and start_level
 		// set alpha back to 1.
-		GameObject.Find("Gas").GetComponent<Image>().color = new Color(1f,1f,1f,(0f));
-		GameObject.Find("Brake").GetComponent<Image>().color = new Color(1f,1f,1f,(0f));
-		GameObject.Find("Steering Wheel").GetComponent<Image>().color = new Color(1f,1f,1f,(0f));
+		GameObject.Find("Gas").GetComponent<Image>().color = new Color(1f,1f,1f,0f);
+		GameObject.Find("Brake").GetComponent<Image>().color = new Color(1f,1f,1f,0f);
+		GameObject.Find("Steering Wheel").GetComponent<Image>().color = new Color(1f,1f,1f,0f);
 
-		int level;
-
-		level = PlayerPrefs.GetInt("levelConditions");
+		int level = PlayerPrefs.GetInt("levelConditions");
 		print("You are playing level No" + level);
 		Debug.Log ("Current level is "+level);
 
@@ -235,11 +233,9 @@ public class play : MonoBehaviour {
 		Time.timeScale = 1.0f;
 
 		TsAdsManager.ShowUnityAd ();
-		int i;
-
-		i = PlayerPrefs.GetInt("levelConditions");
+		int level = PlayerPrefs.GetInt("levelConditions");
 		
-		PlayerPrefs.SetInt("levelConditions",i);
+		PlayerPrefs.SetInt("levelConditions",level);
 
 
 		Application.LoadLevel("playscreen");			
@@ -258,9 +254,7 @@ public class play : MonoBehaviour {
 		GameObject.Find("Brake").GetComponent<Image>().color = new Color(1,1,1,1);
 		GameObject.Find("Steering Wheel").GetComponent<Image>().color = new Color(1,1,1,1);
 
-		int level;
-
-		level = PlayerPrefs.GetInt("levelConditions");
+		int level = PlayerPrefs.GetInt("levelConditions");
 
 
 		if(level == 1)
@@ -279,58 +273,55 @@ public class play : MonoBehaviour {
 		car.GetComponent<Rigidbody>().isKinematic = false;
 
 		levelStarted=true;
-		int level2;
-		
-		level2 = PlayerPrefs.GetInt("levelConditions");
 
 
 		// Per-level value for tk2dcam.count: level 1 gets 60, level 7 gets 135. Any other level
 		// leaves count unchanged.
-		if(level2 == 1)
+		if(level == 1)
 		{
 			GameObject.Find("tk2dCamera").GetComponent<tk2dcam>().count = 60;
 
 		}
 
-		if(level2 == 2)
+		if(level == 2)
 		{
 			GameObject.Find("tk2dCamera").GetComponent<tk2dcam>().count = 60;	
 			
 		}
 
 
-		if(level2 == 3)
+		if(level == 3)
 		{
 			GameObject.Find("tk2dCamera").GetComponent<tk2dcam>().count = 85;
 			
 		}
 
-		if(level2 == 4)
+		if(level == 4)
 		{			
 			GameObject.Find("tk2dCamera").GetComponent<tk2dcam>().count = 90;
 			
 		}		
 
 
-		if(level2 == 5)
+		if(level == 5)
 		{			
 			GameObject.Find("tk2dCamera").GetComponent<tk2dcam>().count = 85;
 			
 		}	
 
-		if(level2 == 6)
+		if(level == 6)
 		{			
 			GameObject.Find("tk2dCamera").GetComponent<tk2dcam>().count = 90;
 			
 		}	
 
-		if(level2 == 7)
+		if(level == 7)
 		{			
 			GameObject.Find("tk2dCamera").GetComponent<tk2dcam>().count = 135;
 			
 		}		
 
-		if(level2 == 8)
+		if(level == 8)
 		{			
 			GameObject.Find("tk2dCamera").GetComponent<tk2dcam>().count = 190;
 			
@@ -340,13 +331,12 @@ public class play : MonoBehaviour {
 
 	private void next_level(){
 		
-		int i;
-		i = PlayerPrefs.GetInt("levelConditions");
-		print("You was playing level" + i);
+		int level = PlayerPrefs.GetInt("levelConditions");
+		print("You was playing level" + level);
 
 		TsAdsManager.ShowChartboost ();
 		// Saved before LoadLevel so that Start in the reloaded scene reads the next level.
-		PlayerPrefs.SetInt("levelConditions",i+1);
+		PlayerPrefs.SetInt("levelConditions",level+1);
 		Application.LoadLevel("playscreen");	
 		
 	}
