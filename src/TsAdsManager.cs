@@ -12,7 +12,7 @@ using UnityEngine.Advertisements;
 /// </summary>
 public class TsAdsManager : MonoBehaviour
 {
-	[HeaderAttribute ("Google Ad Id's")]
+	[Header ("Google Ad Id's")]
 	public string PSBannerID = string.Empty;
 	[Space(20)]
 	public AMPosition BannerPosition;
@@ -26,7 +26,7 @@ public class TsAdsManager : MonoBehaviour
 	[Space(20)]
 	public string GooglePackage = string.Empty;
 
-	[HeaderAttribute ("Apple Ad Id's")]
+	[Header ("Apple Ad Id's")]
 	[Space(8)]
 	public string APBannerID = string.Empty;
 
@@ -150,22 +150,14 @@ public class TsAdsManager : MonoBehaviour
 	/// </summary>
 	public void InitializeUnityAds() 
 	{
-		string appID = null;
-
-		appID = AndroidUnityIDLoc;
-
 		// Skipped on unsupported platforms, in which case ShowUnityAd always falls back to AdMob.
 		if (Advertisement.isSupported) 
 		{
-			Advertisement.Initialize (appID);
+			Advertisement.Initialize (AndroidUnityIDLoc);
 		}
 	}
 
 	public static void ShowUnityAd(){
-		string appID = null;
-
-		appID = AndroidUnityIDLoc;
-
 		// If Unity Ads has nothing ready, the AdMob interstitial is shown instead, so one ad
 		// request always goes out.
 		if (Advertisement.IsReady ()) {
